@@ -1,0 +1,15 @@
+using System.Diagnostics;
+
+namespace Launcher
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            Process forecast = new Process();
+            forecast.StartInfo.FileName = "bingweather:";//开启微软天气，可以加参数
+            // Relies on default UseShellExecute=true so the shell resolves the protocol.
+            forecast.Start();
+        }
+    }
+}
