@@ -5,10 +5,10 @@ namespace Launcher
     {
         static void Main(string[] args)
         {
-            Process Application = new Process();
+            Process app = new Process();
             // A URI scheme, not a file; Windows hands it to its registered protocol handler.
-            Application.StartInfo.FileName = "bingmaps:";
-            Application.Start();
+            app.StartInfo.FileName = "bingmaps:";
+            app.Start();
         }
     }
 }

@@ -9,11 +9,11 @@ namespace Launcher
         /// </summary>
         static void Main(string[] args)
         {
-            Process start = new Process();
+            Process app = new Process();
             // Default shell execution hands this link scheme to its registered app.
-            start.StartInfo.FileName = "bingsports:";
+            app.StartInfo.FileName = "bingsports:";
             // Main returns at once; the started app is never awaited.
-            start.Start();
+            app.Start();
         }
     }
 }

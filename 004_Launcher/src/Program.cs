@@ -6,10 +6,10 @@ namespace Launcher
     {
         static void Main(string[] args)
         {
-            Process forecast = new Process();
-            forecast.StartInfo.FileName = "bingweather:";//开启微软天气，可以加参数
+            Process app = new Process();
+            app.StartInfo.FileName = "bingweather:";//开启微软天气，可以加参数
             // Relies on default UseShellExecute=true so the shell resolves the protocol.
-            forecast.Start();
+            app.Start();
         }
     }
 }

@@ -7,12 +7,12 @@ namespace Launcher
         static void Main(string[] args)
         {
             //Launch Windows Store (Reference: http://msdn.microsoft.com/en-us/library/windows/apps/jj206987.aspx)
-            System.Diagnostics.Process Process = new System.Diagnostics.Process();
+            System.Diagnostics.Process app = new System.Diagnostics.Process();
             // Shell execution, the .NET Framework default, hands this URI scheme to its registered
             // protocol handler.
-            Process.StartInfo.FileName = "ms-windows-store:";
+            app.StartInfo.FileName = "ms-windows-store:";
             // Main returns immediately without waiting for the store to open.
-            Process.Start();
+            app.Start();
         }
     }
 }
