@@ -20,13 +20,13 @@ namespace StartLaunch
                 Thread.Sleep(1000);
             }
 
-            var p3 = Process.GetProcessesByName("explorer");
-            if (p3.Length > 0)
+            var explorers = Process.GetProcessesByName("explorer");
+            if (explorers.Length > 0)
             {
                 // Only the first explorer process found is ended; any other explorer instances
                 // keep running.
-                p3[0].Kill();
-                while (!p3[0].HasExited)
+                explorers[0].Kill();
+                while (!explorers[0].HasExited)
                 {
                     Thread.Sleep(1000);
                 }
